@@ -357,7 +357,7 @@ namespace SystemHWMonitor.DevicesInfo {
                 {
                     string[] val = (string[])(result_[query[i]]);
                     if (val[0] == "0.0.0.0") {
-                        break;
+                        continue;
                     }
                     networkSummaryInfo.IPAddress = val[0];
                 }
