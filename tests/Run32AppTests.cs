@@ -7,14 +7,9 @@ namespace Tests
 {
     public class Run32AppTests
     {
-        // The test runs from tests/bin/<Configuration>/net48/; each program from the same
-        // subfolder of its own project.
         private static string ExePath(string project)
         {
-            string outDir = AppDomain.CurrentDomain.BaseDirectory;
-            string testsDir = Path.GetFullPath(Path.Combine(outDir, "..", "..", ".."));
-            string sub = outDir.Substring(testsDir.Length).TrimStart(Path.DirectorySeparatorChar);
-            return Path.Combine(Path.GetDirectoryName(testsDir), project, sub, "Run32App.exe");
+            return Path.Combine(Repo.Root, project, Repo.OutputSubfolder, "Run32App.exe");
         }
 
         private static int Run(string exe, string arguments, out string output)
