@@ -1,5 +1,5 @@
 using System;
-using System.ComponentModel;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -165,7 +165,7 @@ namespace Tests
         public void SensorsDataRaisesOnlyOnRealChange()
         {
             var sensor = new SensorsData { SensorName = "CPU", SensorValue = "40" };
-            var raised = new System.Collections.Generic.List<string>();
+            var raised = new List<string>();
             sensor.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
 
             sensor.SensorValue = "41";
