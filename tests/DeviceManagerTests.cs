@@ -113,6 +113,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DriveWithoutMediaIsListed()
+        {
+            UseWmiData("tests", "wmi");
+
+            // Its logical disk has no free space value and the drive no size.
+            HDD reader = Assert.Single(DeviceManager.GetDrivesInfo().Values);
+            Assert.Equal("Example SD Card Reader", reader.Model);
+            Assert.Equal("0.0 Gb", reader.Size);
+        }
+
+        [Fact]
         public void CpuReport()
         {
             Processor cpu = DeviceManager.GetCPUInfo();

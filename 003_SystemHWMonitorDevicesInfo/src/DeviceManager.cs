@@ -147,7 +147,9 @@ namespace SystemHWMonitor.DevicesInfo {
                     var logDisk = new LogicalDisk();
                     logDisk.Description = description;
                     logDisk.Name = queryObj["Caption"].ToString().Trim();
-                    string freeSpace = queryObj["FreeSpace"].ToString().Trim();
+                    // A removable disk without media has no free space value; it stays null and
+                    // counts as 0.
+                    string freeSpace = queryObj["FreeSpace"]?.ToString().Trim();
                     logDisk.FreeSpace = freeSpace;
                     logicalDisks.Add(logDisk);
                    
@@ -178,7 +180,8 @@ namespace SystemHWMonitor.DevicesInfo {
                     hdd.Serial = mo["SerialNumber"].ToString().Trim();
                     } catch {hdd.Serial = "No data";}
 
-                    double size = Convert.ToDouble(mo["Size"].ToString().Trim());
+                    // A drive without media has no size and counts as 0.
+                    double size = Convert.ToDouble(mo["Size"]);
                     hdd.Size = string.Format("{0:N1} Gb", (size / 1000000000));
                     int index = Convert.ToInt32(mo["Index"].ToString().Trim());
                     hdd.Index = index;
