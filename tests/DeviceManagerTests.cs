@@ -106,10 +106,12 @@ namespace Tests
         {
             UseWmiData("tests", "wmi");
 
-            NetworkData only = Assert.Single(DeviceManager.GetNetworkInformation());
-            Assert.Equal("172.16.0.9", only.IPAddress);
-            Assert.Equal("Ethernet 2", only.AdaptorType);
-            Assert.Equal("WORKGROUP", only.Domain);
+            var adapters = DeviceManager.GetNetworkInformation();
+            Assert.Equal(new[] { "172.16.0.9", "172.16.0.10" }, adapters.Select(a => a.IPAddress));
+            Assert.Equal("Ethernet 2", adapters[0].AdaptorType);
+            Assert.Equal("WORKGROUP", adapters[0].Domain);
+            // The last adapter has no connection name and keeps the default text.
+            Assert.Equal("No information available", adapters[1].AdaptorType);
         }
 
         [Fact]

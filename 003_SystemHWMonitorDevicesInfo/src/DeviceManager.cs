@@ -487,7 +487,7 @@ namespace SystemHWMonitor.DevicesInfo {
 
         /// <summary>
         /// Returns the NetConnectionID of the adapter with this Index, or the default text when no
-        /// row matches.
+        /// row matches or its NetConnectionID is null.
         /// </summary>
         private static string GetConnectionType(int index) {
             
@@ -499,7 +499,8 @@ namespace SystemHWMonitor.DevicesInfo {
                 query.Get();
             string result = "No information available";
             foreach (ManagementObject moNetworkAdapter in queryCollection) {
-                result = moNetworkAdapter["NetConnectionID"].ToString();
+                if (moNetworkAdapter["NetConnectionID"] != null)
+                    result = moNetworkAdapter["NetConnectionID"].ToString();
             }
             return result;
         }
