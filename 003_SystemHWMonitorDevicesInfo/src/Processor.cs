@@ -1,6 +1,3 @@
-using System.Management;
-using System.Windows.Forms;
-
 namespace SystemHWMonitor.DevicesInfo
 {
     /// <summary>
