@@ -133,14 +133,14 @@ namespace SystemHWMonitor.DevicesInfo
             // name directly instead of re-setting it.
             set
             {
-                _family =  SetProcessorFamily(value);
+                _family = ProcessorFamilyName(value);
             }
         }
 
         /// <summary>
         /// Maps a Win32_Processor family code to a readable processor family name
         /// </summary>
-        private string SetProcessorFamily(string family)
+        private string ProcessorFamilyName(string family)
         {
             // The parsed code is matched as a ushort, so every case label below must fit in 0 to
             // 65535 or it will not compile.
