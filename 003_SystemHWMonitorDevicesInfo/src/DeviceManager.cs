@@ -344,21 +344,21 @@ namespace SystemHWMonitor.DevicesInfo {
             // The domain is read once and copied onto every adapter.
             string domain = Win32ClassInfo.GetClassProperty("Win32_ComputerSystem", "Domain");
 
-            foreach (ManagementObject result_ in moc)
+            foreach (ManagementObject adapterConfig in moc)
             {
                 NetworkData networkSummaryInfo = new NetworkData();
                 i = 0;
                 // The array properties keep only their first element.
-                if (result_[query[i]] != null)
+                if (adapterConfig[query[i]] != null)
                 {
-                    string[] val = (string[])(result_[query[i]]);
+                    string[] val = (string[])(adapterConfig[query[i]]);
                     networkSummaryInfo.IPSubnet = val[0];
                 }
 
                 i = 1;
-                if (result_[query[i]] != null)
+                if (adapterConfig[query[i]] != null)
                 {
-                    string[] val = (string[])(result_[query[i]]);
+                    string[] val = (string[])(adapterConfig[query[i]]);
                     if (val[0] == "0.0.0.0") {
                         continue;
                     }
@@ -366,44 +366,44 @@ namespace SystemHWMonitor.DevicesInfo {
                 }
 
                 i = 2;
-                if (result_[query[i]] != null)
+                if (adapterConfig[query[i]] != null)
                 {
-                    string[] val = (string[])(result_[query[i]]);
+                    string[] val = (string[])(adapterConfig[query[i]]);
                     networkSummaryInfo.DnsServer = val[0];
 
                 }
                 i = 3;
-                if (result_[query[i]] != null)
+                if (adapterConfig[query[i]] != null)
                 {
-                    string[] val = (string[])(result_[query[i]]);
+                    string[] val = (string[])(adapterConfig[query[i]]);
                     networkSummaryInfo.DefaultGateway = val[0];
                 }
 
                 i = 4;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.DhcpServer = result_[query[i]].ToString();
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.DhcpServer = adapterConfig[query[i]].ToString();
                 i = 5;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.DhcpLeaseObtained = ManagementDateTimeConverter.ToDateTime(result_[query[i]].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.DhcpLeaseObtained = ManagementDateTimeConverter.ToDateTime(adapterConfig[query[i]].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 i = 6;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.DhcpLeaseExpires = ManagementDateTimeConverter.ToDateTime(result_[query[i]].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.DhcpLeaseExpires = ManagementDateTimeConverter.ToDateTime(adapterConfig[query[i]].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 i = 7;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.DhcpEnabled = Convert.ToBoolean(result_[query[i]]);
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.DhcpEnabled = Convert.ToBoolean(adapterConfig[query[i]]);
                 i = 8;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.DnsHostName = result_[query[i]].ToString();
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.DnsHostName = adapterConfig[query[i]].ToString();
                 i = 9;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.MacAddress = result_[query[i]].ToString();
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.MacAddress = adapterConfig[query[i]].ToString();
                 i = 10;
-                if (result_[query[i]] != null)
-                    networkSummaryInfo.AdaptorName = result_[query[i]].ToString();
+                if (adapterConfig[query[i]] != null)
+                    networkSummaryInfo.AdaptorName = adapterConfig[query[i]].ToString();
 
                 // The Index of the configuration is used to look up the matching
                 // Win32_NetworkAdapter row.
-                networkSummaryInfo.AdaptorType = GetConnectionType(Convert.ToInt32(result_["Index"]));
+                networkSummaryInfo.AdaptorType = GetConnectionType(Convert.ToInt32(adapterConfig["Index"]));
 
                 
 
