@@ -158,8 +158,7 @@ namespace SystemHWMonitor.DevicesInfo {
                 searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
                 int i = 0;
                 
-                foreach (ManagementBaseObject queryObj in searcher.Get()) {
-                    var mo = (ManagementObject) queryObj;
+                foreach (ManagementObject mo in searcher.Get()) {
                     var hdd = new HDD();
                     var propDataCollectionChild = new PropertyData[100];
                     mo.Properties.CopyTo(propDataCollectionChild, 0);
@@ -211,8 +210,7 @@ namespace SystemHWMonitor.DevicesInfo {
                 // Each status row is matched to a drive by PNP device id first, then by the model
                 // with spaces replaced by underscores. Only when both fail is it applied in
                 // enumeration order through i.
-                foreach (ManagementBaseObject queryObj in searcher.Get()) {
-                    var mo = (ManagementObject) queryObj;
+                foreach (ManagementObject mo in searcher.Get()) {
                     try {
    
                         string driveName = mo.Properties["InstanceName"].Value.ToString();
@@ -244,9 +242,8 @@ namespace SystemHWMonitor.DevicesInfo {
 
                 searcher.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictData");
                 i = 0;
-                foreach (ManagementBaseObject queryObj in searcher.Get())
+                foreach (ManagementObject mo in searcher.Get())
                 {
-                    var mo = (ManagementObject) queryObj;
                     // i is set to the matched drive Index when a match is found; otherwise it
                     // keeps counting from the previous row.
                     int currentI = i;
@@ -295,8 +292,7 @@ namespace SystemHWMonitor.DevicesInfo {
                 }
                 searcher.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictThresholds");
                 i = 0;
-                foreach (ManagementBaseObject queryObj in searcher.Get()) {
-                    var mo = (ManagementObject) queryObj;
+                foreach (ManagementObject mo in searcher.Get()) {
                     int currentI = i;
                     try {
                         string driveName = mo.Properties["InstanceName"].Value.ToString();
