@@ -160,9 +160,6 @@ namespace SystemHWMonitor.DevicesInfo {
                 
                 foreach (ManagementObject mo in searcher.Get()) {
                     var hdd = new HDD();
-                    var propDataCollectionChild = new PropertyData[100];
-                    mo.Properties.CopyTo(propDataCollectionChild, 0);
-
                     hdd.Model = mo["Model"].ToString().Trim();
                     hdd.Type = mo["InterfaceType"].ToString().Trim();
                     try {
@@ -196,7 +193,6 @@ namespace SystemHWMonitor.DevicesInfo {
                             if (x != null) hdd.FrSp += Convert.ToDouble(x.FreeSpace);
                         }
                     }
-                    string tName = mo["Name"].ToString().Trim();
                     
                     // Add throws if two drives report the same Index, and that ends all gathering.
                     result.Add(index,hdd);

@@ -209,11 +209,6 @@ namespace System.Management
                 return found;
             }
         }
-
-        public void CopyTo(PropertyData[] propertyArray, int index)
-        {
-            properties.CopyTo(propertyArray, index);
-        }
     }
 
     public class PropertyData
