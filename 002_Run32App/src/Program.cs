@@ -1,19 +1,17 @@
 using System;
-using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Run32_App
 {
     class Program
     {
-        
-       
         /// <summary>
         /// Unicode marshals each StringBuilder as a wide, writable buffer, so the native side sees
         /// UTF-16 text; the IntPtr return is narrowed to int for the exit code.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("devcon_64.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        public static extern IntPtr DevCon_Cmd(System.Text.StringBuilder szCommand, System.Text.StringBuilder param,System.Text.StringBuilder szParamB);
+        [DllImport("devcon_64.dll", CharSet = CharSet.Unicode)]
+        public static extern IntPtr DevCon_Cmd(StringBuilder szCommand, StringBuilder param, StringBuilder szParamB);
         
         static int Main(string[] args)
         {
@@ -30,9 +28,8 @@ namespace Run32_App
                 // Any failure in the native call, such as a missing DLL or entry point, yields
                 // exit code 4.
                 try { 
-                IntPtr iRes = DevCon_Cmd(softDevBreak, SoftexeName, softTag);
                     // On 64-bit, values beyond int range wrap on this cast.
-                    return (int)iRes;
+                    return (int)DevCon_Cmd(softDevBreak, SoftexeName, softTag);
                 }
                 catch
                 {
